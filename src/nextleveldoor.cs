@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+
+public class nextleveldoor : MonoBehaviour {
+
+	public GameObject contatore;
+	public Light luceMappa;
+	public GameObject assange;
+	private float FadeVal = 1;
+	public float FadeSpeed = .5f;
+	public AudioSource suono;
+	private bool kkk;
+
+	public void FadeAudio (){
+		if (FadeVal > 0){
+			FadeVal -= Time.deltaTime * FadeSpeed;
+			suono.audio.volume = FadeVal;
+		}
+	}
+
+	/// <summary>
+	/// Any entry starts the music fade, even when pages are missing.
+	/// </summary>
+	public IEnumerator OnTriggerEnter (Collider myCollision) {
+		kkk = true;
+		contatore jocq = contatore.GetComponent("contatore") as contatore;
+		int c = 0;
+		c = jocq.counter;
+		int m = 0;
+		m = jocq.maxp;
+
+		// The ending runs only once the page count reaches maxp.
+		if (c >= m){
+			print ("fine!");
+			assange.gameObject.SendMessage("play");
+			yield return new WaitForSeconds(10);
+			// luceMappa acts ten seconds after assange's play.
+			luceMappa.gameObject.SendMessage("play");
+		}
+	}
+
+	public void Update () {
+		if(kkk == true)
+			FadeAudio();
+	}
+}
