@@ -17,10 +17,10 @@ public class GUItext : MonoBehaviour {
 
 			if (GUI.Button (new Rect (Screen.width/2 - 50, Screen.height/2 + 100, 100, 20), new GUIContent ("mandami!", "massimo 128 caratteri"))) {
 				// Write receives the text before fine starts, so it runs ahead of the ending.
-				Component ppp = GetComponent("write-txt");
+				Component ppp = GetComponent("write_txt");
 				InvokeByName(ppp, "Write", stringToEdit);
 				message.enabled = true;
-				Component jjj = messageHandler.GetComponent("fine");
+				Component jjj = messageHandler.GetComponent("GameOverDelay");
 				InvokeByName(jjj, "fine");
 				Screen.showCursor = true;
 				showMessage = false;

@@ -8,7 +8,7 @@ public class posterandom : MonoBehaviour {
 	/// Picks one poster at Start.
 	/// </summary>
 	public void Start () {
-		Texture2D pos = Poster[Random.Range (0, Poster.Length-1)];
+		Texture2D pos = Poster[Random.Range (0, Poster.Length)];
 		guiTexture.texture = pos;
 	}
 }

@@ -16,8 +16,8 @@ public class schermo : MonoBehaviour {
 		blackScreen.enabled = true;
 		Behaviour ass = personaggio.GetComponent("MouseLook") as Behaviour;
 		Behaviour eee = playerCamera.GetComponent("MouseLook") as Behaviour;
-		// Looked up by the name "GUItext 1".
-		GUItext ppp = scritta.GetComponent("GUItext 1") as GUItext;
+		// Looked up by the name "GUItext".
+		GUItext ppp = scritta.GetComponent("GUItext") as GUItext;
 		ppp.showMessage = true;
 		ass.enabled = false;
 		eee.enabled = false;
@@ -31,7 +31,7 @@ public class schermo : MonoBehaviour {
 		blackScreen.enabled = false;
 		Behaviour ass = personaggio.GetComponent("MouseLook") as Behaviour;
 		Behaviour eee = playerCamera.GetComponent("MouseLook") as Behaviour;
-		GUItext ppp = scritta.GetComponent("GUItext 1") as GUItext;
+		GUItext ppp = scritta.GetComponent("GUItext") as GUItext;
 		ppp.showMessage = false;
 		ass.enabled = true;
 		eee.enabled = true;
