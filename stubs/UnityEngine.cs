@@ -303,7 +303,7 @@ public static class Debug {
 /// The host's part: the scene, its frames, the messages and the coroutines.
 /// </summary>
 public static class Engine {
-	internal static readonly List<GameObject> objects = new List<GameObject>();
+	public static readonly List<GameObject> objects = new List<GameObject>();
 	static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 	static readonly List<(MonoBehaviour owner, IEnumerator body, float at, int frame)> routines = new List<(MonoBehaviour, IEnumerator, float, int)>();
 	static int frame;
