@@ -365,7 +365,7 @@ public static class Engine {
 			Frame(step);
 	}
 
-	static MonoBehaviour[] Behaviours() => objects.ToArray().SelectMany(o => o.components.ToArray()).OfType<MonoBehaviour>().ToArray();
+	static MonoBehaviour[] Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToArray();
 
 	static void Each(string method){
 		foreach (MonoBehaviour b in Behaviours())
