@@ -6,7 +6,7 @@ public class PosterCarousel : MonoBehaviour {
 	public float SecondiCambioSfondo = 2;
 
 	public void Start () {
-		Texture2D texture = Posters[Random.Range (0, Posters.Length-1)];
+		Texture2D texture = Posters[Random.Range (0, Posters.Length)];
 		guiTexture.texture = texture;
 	}
 
