@@ -17,11 +17,11 @@ public class GUItext : MonoBehaviour {
 
 			if (GUI.Button (new Rect (Screen.width/2 - 50, Screen.height/2 + 100, 100, 20), new GUIContent ("mandami!", "massimo 128 caratteri"))) {
 				// Write receives the text before fine starts, so it runs ahead of the ending.
-				Component ppp = GetComponent("write_txt");
-				InvokeByName(ppp, "Write", stringToEdit);
+				Component writer = GetComponent("write_txt");
+				InvokeByName(writer, "Write", stringToEdit);
 				message.enabled = true;
-				Component jjj = messageHandler.GetComponent("GameOverDelay");
-				InvokeByName(jjj, "fine");
+				Component gameOver = messageHandler.GetComponent("GameOverDelay");
+				InvokeByName(gameOver, "fine");
 				Screen.showCursor = true;
 				showMessage = false;
 			}

@@ -18,8 +18,8 @@ public class MessageInput : MonoBehaviour {
 			if (GUI.Button (new Rect (Screen.width/2 - 50, Screen.height/2 + 100, 100, 20), new GUIContent ("mandami!", "massimo 128 caratteri"))) {
 				message.enabled = true;
 				// The component is looked up by its type name; it needs a public method fine.
-				Component jjj = messageHandler.GetComponent("GameOverDelay");
-				InvokeByName(jjj, "fine");
+				Component gameOver = messageHandler.GetComponent("GameOverDelay");
+				InvokeByName(gameOver, "fine");
 				Screen.showCursor = true;
 				showMessage = false;
 			}
