@@ -14,13 +14,12 @@ public class schermo : MonoBehaviour {
 	public void OnTriggerEnter(){
 		Screen.showCursor = true;
 		blackScreen.enabled = true;
-		Behaviour ass = personaggio.GetComponent("MouseLook") as Behaviour;
-		Behaviour eee = playerCamera.GetComponent("MouseLook") as Behaviour;
-		// Looked up by the name "GUItext".
-		GUItext ppp = scritta.GetComponent("GUItext") as GUItext;
-		ppp.showMessage = true;
-		ass.enabled = false;
-		eee.enabled = false;
+		Behaviour characterLook = personaggio.GetComponent("MouseLook") as Behaviour;
+		Behaviour cameraLook = playerCamera.GetComponent("MouseLook") as Behaviour;
+		GUItext messageBox = scritta.GetComponent("GUItext") as GUItext;
+		messageBox.showMessage = true;
+		characterLook.enabled = false;
+		cameraLook.enabled = false;
 	}
 
 	/// <summary>
@@ -29,11 +28,11 @@ public class schermo : MonoBehaviour {
 	public void OnTriggerExit(){
 		Screen.showCursor = false;
 		blackScreen.enabled = false;
-		Behaviour ass = personaggio.GetComponent("MouseLook") as Behaviour;
-		Behaviour eee = playerCamera.GetComponent("MouseLook") as Behaviour;
-		GUItext ppp = scritta.GetComponent("GUItext") as GUItext;
-		ppp.showMessage = false;
-		ass.enabled = true;
-		eee.enabled = true;
+		Behaviour characterLook = personaggio.GetComponent("MouseLook") as Behaviour;
+		Behaviour cameraLook = playerCamera.GetComponent("MouseLook") as Behaviour;
+		GUItext messageBox = scritta.GetComponent("GUItext") as GUItext;
+		messageBox.showMessage = false;
+		characterLook.enabled = true;
+		cameraLook.enabled = true;
 	}
 }
