@@ -9,7 +9,7 @@ public class nextleveldoor : MonoBehaviour {
 	private float FadeVal = 1;
 	public float FadeSpeed = .5f;
 	public AudioSource suono;
-	private bool kkk;
+	private bool fading;
 
 	public void FadeAudio (){
 		if (FadeVal > 0){
@@ -22,15 +22,11 @@ public class nextleveldoor : MonoBehaviour {
 	/// Any entry starts the music fade, even when pages are missing.
 	/// </summary>
 	public IEnumerator OnTriggerEnter (Collider myCollision) {
-		kkk = true;
-		contatore jocq = contatore.GetComponent("contatore") as contatore;
-		int c = 0;
-		c = jocq.counter;
-		int m = 0;
-		m = jocq.maxp;
+		fading = true;
+		contatore pages = contatore.GetComponent("contatore") as contatore;
 
 		// The ending runs only once the page count reaches maxp.
-		if (c >= m){
+		if (pages.counter >= pages.maxp){
 			print ("fine!");
 			assange.gameObject.SendMessage("play");
 			yield return new WaitForSeconds(10);
@@ -40,7 +36,7 @@ public class nextleveldoor : MonoBehaviour {
 	}
 
 	public void Update () {
-		if(kkk == true)
+		if(fading == true)
 			FadeAudio();
 	}
 }
