@@ -8,7 +8,7 @@ public class LevelButton : MonoBehaviour {
 	public Color colorON = new Color(.2f, .3f, .4f, 0.9f);
 	public Color colorEXIT = new Color(.2f, .3f, .4f, 0);
 	public Color colorDOWN = new Color(.2f, .3f, .4f, 0.5f);
-	private bool kkk;
+	private bool fading;
 	public AudioSource suono;
 
 	public void Start(){
@@ -33,7 +33,7 @@ public class LevelButton : MonoBehaviour {
 	/// </summary>
 	public IEnumerator OnMouseUp(){
 		// Update reads this flag to fade the music every frame until the load.
-		kkk = true;
+		fading = true;
 		Camera.main.SendMessage("fadeOut");
 		yield return new WaitForSeconds(5);
 		Application.LoadLevel(livello);
@@ -41,7 +41,7 @@ public class LevelButton : MonoBehaviour {
 
 	public void Update(){
 		// The suono object needs a FadeAudio receiver, such as fadeaudio.
-		if (kkk == true)
+		if (fading == true)
 			suono.SendMessage("FadeAudio");
 	}
 }
