@@ -5,7 +5,7 @@ public class tempo : MonoBehaviour {
 
 	public float tempoLimite = 120;
 	public Camera sceneCamera;
-	private bool kkk;
+	private bool leaving;
 	private float FadeVal = 1;
 	public float FadeSpeed = .5f;
 	public AudioSource suono;
@@ -20,12 +20,12 @@ public class tempo : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// kkk lets only the first call fade out and load, although Update keeps starting the
+	/// leaving lets only the first call fade out and load, although Update keeps starting the
 	/// coroutine.
 	/// </summary>
 	public IEnumerator Esci (){
-		if (kkk == false){
-			kkk = true;
+		if (leaving == false){
+			leaving = true;
 			sceneCamera.SendMessage("fadeOut");
 			yield return new WaitForSeconds(5);
 			Application.LoadLevel(livello);
@@ -36,8 +36,7 @@ public class tempo : MonoBehaviour {
 		if(tempoLimite > 0){
 			tempoLimite -= Time.deltaTime;
 			// The label shows whole seconds, such as 119.6 rounded to 120.
-			float flip = Mathf.Round(tempoLimite);
-			gameObject.guiText.text = flip + "";
+			gameObject.guiText.text = Mathf.Round(tempoLimite) + "";
 		}
 		else{
 			StartCoroutine("Esci");
