@@ -6,15 +6,14 @@ public class PosterCarousel : MonoBehaviour {
 	public float SecondiCambioSfondo = 2;
 
 	public void Start () {
-		Texture2D texture = Posters[Random.Range (0, Posters.Length)];
-		guiTexture.texture = texture;
+		guiTexture.texture = Posters[Random.Range (0, Posters.Length)];
 	}
 
 	public void Update () {
-		// With SecondiCambioSfondo 2 and Time.time 5, god is 2.5, which Mathf.Round makes 2, so
+		// With SecondiCambioSfondo 2 and Time.time 5, step is 2.5, which Mathf.Round makes 2, so
 		// the index is 2 modulo Length.
-		float god = Time.time / SecondiCambioSfondo;
-		float again = Mathf.Round(god) % Posters.Length;
-		guiTexture.texture = Posters[(int)again];
+		float step = Time.time / SecondiCambioSfondo;
+		float index = Mathf.Round(step) % Posters.Length;
+		guiTexture.texture = Posters[(int)index];
 	}
 }
