@@ -8,7 +8,6 @@ public class posterandom : MonoBehaviour {
 	/// Picks one poster at Start.
 	/// </summary>
 	public void Start () {
-		Texture2D pos = Poster[Random.Range (0, Poster.Length)];
-		guiTexture.texture = pos;
+		guiTexture.texture = Poster[Random.Range (0, Poster.Length)];
 	}
 }
