@@ -9,9 +9,9 @@ public class findcollideparticles : MonoBehaviour {
 		// Loop through our particles, find any that are about to be killed
 
 		Particle[] particles = particleEmitter.particles;
-		// Sized to the full particle count, so killCount can never run past the end.
-		int[] deleteIndices = new int[particles.Length];
-		int killCount = 0;
+		// Sized to the full particle count, so keepCount can never run past the end.
+		int[] keepIndices = new int[particles.Length];
+		int keepCount = 0;
 
 		// Find
 		for (int i = 0; i < particleEmitter.particleCount; i++)
@@ -27,15 +27,15 @@ public class findcollideparticles : MonoBehaviour {
 			else
 			{
 				// Only particles above burstEnergy are copied back; the rest vanish this frame.
-				deleteIndices[killCount++] = i;
+				keepIndices[keepCount++] = i;
 			}
 		}
 
 		// Delete
 
-		Particle[] newParticles = new Particle[killCount];
-		for (int i = 0; i < killCount; i++)
-			newParticles[i] = particles[deleteIndices[i]];
+		Particle[] newParticles = new Particle[keepCount];
+		for (int i = 0; i < keepCount; i++)
+			newParticles[i] = particles[keepIndices[i]];
 
 		particleEmitter.particles = newParticles;
 	}
